@@ -22,7 +22,7 @@ public class GameBuilder : MonoBehaviour
 
     void Update()
     {
-
+        MoveLevelFloors();
     }
 
     internal static void MoveLevelFloors()
