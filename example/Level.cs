@@ -1,5 +1,5 @@
-// The host's part, as the Unity editor and player would do it: the project's settings, the scene "Level",
-// and frames of 0.1 s, one typed line each: W A S D are held, F and Escape pressed, Click is a left click.
+// The host's part, as the Unity editor and player do it: the project's settings, the scene "Level" and its frames,
+// one typed line each (0.1 s): W A S D are held, F and Escape pressed, Click is a left click.
 using System;
 using System.Linq;
 using UnityEngine;
@@ -32,7 +32,6 @@ public static class Level
 
     static void LayOut(string sceneName)
     {
-        var floor = new GameObject { tag = "LevelFloor 1" };
         var pillar = new GameObject { tag = "pillar" };
         pillar.AddComponent<Pillar>();
         pillar.AddComponent<Collider2D>();
@@ -44,7 +43,7 @@ public static class Level
         fireBall.AddComponent<Projectile>().direction = Vector3.forward;
         fireBall.AddComponent<Collider2D>();
 
-        Put(default).AddComponent<GameBuilder>().LevelFloorPrefab = floor;
+        Put(default).AddComponent<GameBuilder>().LevelFloorPrefab = new GameObject { tag = "LevelFloor 1" };
         var pillars = Put(new Vector3(0, 0, 5)).AddComponent<Pillars>();
         (pillars.pillarPrefab, pillars.gridWidth, pillars.gridHeight) = (pillar, 10, 10);
         Put(new Vector3(7, 0, 500)).AddComponent<Cubes>().cubePrefab = cube;
