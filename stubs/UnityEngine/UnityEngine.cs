@@ -129,7 +129,7 @@ public static class Physics2D
 
 public static class Debug { public static void Log(object message) => Console.WriteLine(message); }
 
-public static class Engine // the host's side: the scene, how it is laid out, and the frame
+public static class Engine // the host's side: the scene, its layout and the frame
 {
     public static List<GameObject> scene = new();
     public static Action<string> layOut;
