@@ -1,5 +1,4 @@
-// The host's part, as the Unity editor and player do it: the project's settings, the scene "Level" and its frames,
-// one typed line each (0.1 s): W A S D are held, F and Escape pressed, Click is a left click.
+// The host's part, as the Unity editor and player do it: the project's settings, the scene "Level" and its frames, one typed line each (see README).
 using System;
 using System.Linq;
 using UnityEngine;
@@ -18,7 +17,7 @@ public static class Level
     public static void Load()
     {
         LayerMask.layers = new[] { "Default", "Player", "FireBall" };
-        Physics2D.IgnoreLayerCollision(1, 2); // a fireball starts inside the player
+        Physics2D.IgnoreLayerCollision(1, 2); // a fireball starts over the player
         Engine.layOut = LayOut;
         SceneManager.LoadScene("Level");
     }

@@ -3,7 +3,6 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// The stand-in's scene is shared state: one class, so that the tests run one at a time.
 public class GameTests
 {
     public GameTests() => Level.Load();
@@ -22,8 +21,10 @@ public class GameTests
     {
         var tiles = GameObject.FindGameObjectsWithTag("LevelFloor 1");
         Assert.Equal(Enumerable.Range(0, 10).Select(i => i * 100f), tiles.Select(t => t.transform.position.z));
+        var rotations = tiles.Select(t => t.transform.rotation).ToArray();
         Level.Play("");
         Assert.Equal(Enumerable.Range(0, 10).Select(i => i * 100f - 1), tiles.Select(t => t.transform.position.z));
+        Assert.Equal(rotations, tiles.Select(t => t.transform.rotation));
     }
 
     [Fact]
@@ -65,7 +66,7 @@ public class GameTests
         Level.Play("Click");
         Level.Play("F");
         var fireBalls = Engine.scene.Where(g => g.GetComponent<Projectile>() != null).ToArray();
-        Assert.Equal(new[] { 1f, 0f }, fireBalls.Select(f => f.transform.position.z));
+        Assert.Equal(new[] { new Vector3(0, 20, 1), new Vector3(0, 20, 0) }, fireBalls.Select(f => f.transform.position));
         for (int i = 0; i < 4; i++) Level.Play("");
         Assert.True(broken);
         Assert.DoesNotContain(pillar, Engine.scene);
@@ -96,9 +97,10 @@ public class GameTests
     [Fact]
     public void AnimatorHoversFliesForwardAndAttacks()
     {
-        Assert.Contains("Hover True FlyingFWD False", Level.Play(""));
         Assert.Contains("Hover False FlyingFWD True FlyingAttack False", Level.Play("W"));
-        Assert.Contains("FlyingAttack True", Level.Play("Click"));
+        Assert.Contains("FlyingFWD False FlyingAttack True", Level.Play("Click"));
+        Level.Play("W");
+        Assert.Contains("Hover True FlyingFWD False", Level.Play(""));
     }
 
     [Fact]

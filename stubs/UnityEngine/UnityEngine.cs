@@ -14,7 +14,7 @@ public struct Vector3
     public static Vector3 operator +(Vector3 a, Vector3 b) => new(a.x + b.x, a.y + b.y, a.z + b.z);
     public static Vector3 operator -(Vector3 a, Vector3 b) => new(a.x - b.x, a.y - b.y, a.z - b.z);
     public static Vector3 operator *(Vector3 a, float d) => new(a.x * d, a.y * d, a.z * d);
-    internal float sqrMagnitude => x * x + y * y + z * z;
+    internal float sqrMagnitudeOnGround => x * x + z * z; // colliders stand as columns
 }
 
 public struct Quaternion // keeps the Euler angles it was made from
@@ -137,7 +137,7 @@ public static class Engine // the host's side: the scene, its layout and the fra
     public static void Frame()
     {
         foreach (var g in scene.ToArray()) if (g.active) g.SendMessage("Update");
-        foreach (var (a, b) in scene.SelectMany((a, i) => scene.Skip(i + 1).Where(b => (a.transform.position - b.transform.position).sqrMagnitude < 1
+        foreach (var (a, b) in scene.SelectMany((a, i) => scene.Skip(i + 1).Where(b => (a.transform.position - b.transform.position).sqrMagnitudeOnGround < 1
             && !Physics2D.ignored.Contains((a.layer, b.layer))).Select(b => (a, b))).ToList())
         {
             Touch<Collider>(a, b, "OnTriggerEnter");

@@ -9,7 +9,7 @@ public class GameBuilder : MonoBehaviour
         for(int i = 0; i <10; i++) // Loop until 10
         {
             Vector3 spawnPosition = new Vector3(0f, 0f, 10*i*10);
-            Instantiate(LevelFloorPrefab, spawnPosition, Quaternion.identity);
+            Instantiate(LevelFloorPrefab, spawnPosition, Quaternion.Euler(0, Random.Range(-45f, 45f), 0));
         }
 
 
@@ -32,7 +32,6 @@ public class GameBuilder : MonoBehaviour
         foreach (GameObject tileObject in tileObjects)
         {
             tileObject.transform.position -= new Vector3(0, 0, Time.deltaTime * 10);
-            tileObject.transform.rotation = Quaternion.Euler(0, Random.Range(-45f, 45f), 0);
         }
     }
 }

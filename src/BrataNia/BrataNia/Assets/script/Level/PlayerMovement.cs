@@ -49,7 +49,7 @@ public class PlayerMovement : MonoBehaviour
     private void fire()
     {
         var bulletSpawnPos = transform.position + Vector3.up * 20f;
-        var projectile = Instantiate(spherePrefab, transform.position, Quaternion.identity);
+        var projectile = Instantiate(spherePrefab, bulletSpawnPos, Quaternion.identity);
 
         projectile.destroyed += LaserDESTROYED;
         _laserActive =true;

@@ -34,12 +34,14 @@ public class PManimations : MonoBehaviour
         else if(Input.GetMouseButtonDown(0))
         {
             anim.SetBool(Hover, false);
+            anim.SetBool(FlyingFWD, false);
             anim.SetTrigger(FlyingAttack);
         }
         else
         {
             // Set the Hover parameter to true to enable the hovering animation
             anim.SetBool(Hover, true);
+            anim.SetBool(FlyingFWD, false);
         }
     }
 }
