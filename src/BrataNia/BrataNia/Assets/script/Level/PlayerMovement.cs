@@ -51,11 +51,11 @@ public class PlayerMovement : MonoBehaviour
         var bulletSpawnPos = transform.position + Vector3.up * 20f;
         var projectile = Instantiate(spherePrefab, bulletSpawnPos, Quaternion.identity);
 
-        projectile.destroyed += LaserDESTROYED;
+        projectile.destroyed += LaserDestroyed;
         _laserActive =true;
     }
 
-    private void LaserDESTROYED()
+    private void LaserDestroyed()
     {
         _laserActive =false;
     }
